@@ -1,0 +1,7 @@
+namespace CampaignEditor
+{
+    public interface ILanguageService
+    {
+        YceLanguage CurrentLanguage { get; }
+    }
+}

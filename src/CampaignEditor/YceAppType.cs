@@ -1,0 +1,7 @@
+namespace CampaignEditor
+{
+    public enum YceAppType
+    {
+        SS,
+    }
+}

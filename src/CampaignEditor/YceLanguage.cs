@@ -1,0 +1,9 @@
+namespace CampaignEditor
+{
+    public enum YceLanguage
+    {
+        UnKnow = 0,
+        Japanese,
+        English,
+    }
+}
