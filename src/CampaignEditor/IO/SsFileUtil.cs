@@ -30,11 +30,11 @@ namespace CampaignEditor.IO
                 }
 
                 // Template data is taken from the Data folder next to the executable.
-                var sorcePath = Path.Combine(System.Windows.Forms.Application.StartupPath, "Data"); ;
+                var sourcePath = Path.Combine(System.Windows.Forms.Application.StartupPath, "Data");
 
                 // SettingsDB.sqlite is skipped at every level, so each account's copy starts
                 // without it.
-                CopyDirectory(sorcePath, dataRootPath, new List<string>() { "SettingsDB.sqlite" });
+                CopyDirectory(sourcePath, dataRootPath, new List<string>() { "SettingsDB.sqlite" });
             }
         }
 
