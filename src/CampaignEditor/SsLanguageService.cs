@@ -107,7 +107,7 @@ namespace CampaignEditor
                 return false;
             }
             // The settings folder may not exist on first run, so it is created before writing.
-            if (CreateLanguageFileDictionaryIfNotExist() == false)
+            if (CreateLanguageFileDirectoryIfNotExist() == false)
             {
                 return false;
             }
@@ -159,7 +159,7 @@ namespace CampaignEditor
         /// <summary>
         /// Returns false instead of throwing, so SetLanguage reports failure without writing.
         /// </summary>
-        private bool CreateLanguageFileDictionaryIfNotExist()
+        private bool CreateLanguageFileDirectoryIfNotExist()
         {
             try
             {
@@ -168,15 +168,15 @@ namespace CampaignEditor
                     return false;
                 }
 
-                var dicPath = Path.GetDirectoryName(_pathManager.LanguageFilePath);
-                if (dicPath == null)
+                var directoryPath = Path.GetDirectoryName(_pathManager.LanguageFilePath);
+                if (directoryPath == null)
                 {
                     return false;
                 }
 
-                if (Directory.Exists(dicPath) == false)
+                if (Directory.Exists(directoryPath) == false)
                 {
-                    Directory.CreateDirectory(dicPath);
+                    Directory.CreateDirectory(directoryPath);
                 }
                 return true;
             }
